@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
 public partial class OtherMenu : MonoBehaviour
@@ -15,24 +16,18 @@ public partial class OtherMenu : MonoBehaviour
         Click();
     }
 
-    public void Save1() { }
-    public void Save2() { }
-    public void Save3() { }
-    public void GetItem(Vector3 goods, int count) { }
-    public void FindSpace() { }
-    public void BuyWA(Vector3 gear) { }
-    public void SellWA(int position) { }
-    public void ClearGoods(float position) { }
-    public void Drop(int slot) { }
-    public void DropW(int slot) { }
-    public void GetThisArmor(int slot) { }
-    public void GetThisWeapon(int slot) { }
-    void GMToMainMenu() { }
     void InStoryByTM() { }
     public void InStoryByTMInv() { }
     void WalkDestroy() { }
     void WalkDestroy2() { }
     void StoryMove() { }
     void BattleFinish() { }
-    void Dead() { }
+
+    /// <summary>
+    /// After death the scene loads anew, which is a fresh game.
+    /// </summary>
+    void Dead()
+    {
+        SceneManager.LoadScene(0);
+    }
 }
