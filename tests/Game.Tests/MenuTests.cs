@@ -23,3 +23,56 @@ public class MenuTests : GameTest
         Assert.Equal("DOD: 闪避率:10%", Host.Show("DOD"));
     }
 }
+
+public class SkillAndBountyTests : GameTest
+{
+    [Fact]
+    public void SkillLevelsRiseOnlyWithinThePointsLeft()
+    {
+        // Level 1 gives each sect one point.
+        Click("Skill", "Mercenary", "ISeeU", "SLUP", "SLUP");
+
+        Assert.Equal(1, Player.MeS1);
+        Assert.StartsWith("SkillLevel: 等级:1", Host.Show("SkillLevel"));
+        Assert.Contains("当前等级:五回合内造成的伤害提升30%", Host.Show("SkillText"));
+    }
+
+    [Fact]
+    public void SwitchingSectCostsTenFood()
+    {
+        Click("Skill", "Mercenary", "USY", "Assassin", "USY");
+
+        Assert.Equal(2, Other<SetGameMenu>().NowSect);
+        Assert.Equal(0, Bag.Food);
+        // With no Food left the switch back is refused and the dialog stays open.
+        Click("Mercenary", "UseMercenary", "USY");
+        Assert.Equal(2, Other<SetGameMenu>().NowSect);
+        Assert.Contains("UseSect(Clone)", Host.Panels());
+    }
+
+    [Fact]
+    public void FinishingABountyPaysByItsTarget()
+    {
+        int wanted = Other<Enemy>().Wanted1;
+        Click("Wanted1", "GOC");
+        Assert.Equal(wanted, Other<Enemy>().NowWanted);
+
+        Click("Finish");
+
+        int[] dkp = { 0, 26, 20, 48 };
+        int[] food = { 0, 12, 16, 22 };
+        Assert.Equal(dkp[wanted], Bag.DKP);
+        Assert.Equal(10 + food[wanted], Bag.Food);
+        Assert.Equal(0, Other<Enemy>().NowWanted);
+    }
+
+    [Fact]
+    public void HelpShowsNoPagePastTheLast()
+    {
+        Click("Help", "NormalHelp", "NHMNextTips", "NHMNextTips", "NHMNextTips");
+        Assert.StartsWith("NHS: 商店和悬赏任务的更新", Host.Show("NHS"));
+
+        Click("NHMNextTips");
+        Assert.Equal("NHS: ", Host.Show("NHS"));
+    }
+}
