@@ -186,6 +186,25 @@ public partial class OtherMenu : MonoBehaviour
                         Destroy(GameObject.Find("SelectSave(Clone)"));
                     }
                 }
+                if (gameObject.name.Equals("Load1"))
+                {
+                    Load1();
+                }
+                if (gameObject.name.Equals("Load2"))
+                {
+                    Load2();
+                }
+                if (gameObject.name.Equals("Load3"))
+                {
+                    Load3();
+                }
+                if (gameObject.name.Equals("ExitSL"))
+                {
+                    if (GameObject.Find("SelectLoad(Clone)") != null)
+                    {
+                        Destroy(GameObject.Find("SelectLoad(Clone)"));
+                    }
+                }
                 if (gameObject.name.Equals("MainMenu"))
                 {
                     

@@ -2,9 +2,9 @@ using System;
 using System.Runtime.Serialization.Formatters.Binary;
 using UnityEngine;
 /// <summary>
-/// Plain data holder for one save slot; the BinaryFormatter import suggests binary serialization,
-/// and Vector3 fields only survive that with a surrogate or conversion.
+/// Plain data holder for one save slot, written and read with BinaryFormatter.
 /// </summary>
+[Serializable]
 public class TestSave
 {
     //기본정보
