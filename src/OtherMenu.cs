@@ -80,8 +80,8 @@ public partial class OtherMenu : MonoBehaviour
                     if (GameObject.Find("ItemBag(Clone)") == null)
                     {
                         Instantiate(UD.GetComponent<UIPrefab>().ItemBag, GameObject.Find("1").transform);
-                        // Opening a bag always starts at page 1. Items and weapons share NowPage,
-                        // while special items and armor keep their own page fields.
+                        // Opening a bag always starts at page 1; each bag keeps its own page
+                        // field.
                         PD.GetComponent<BagDetail>().NowPage = 1;
                     }
                 }
@@ -113,7 +113,7 @@ public partial class OtherMenu : MonoBehaviour
                     if (GameObject.Find("WeaponBag(Clone)") == null)
                     {
                         Instantiate(UD.GetComponent<UIPrefab>().WeaponBag, GameObject.Find("1").transform);
-                        PD.GetComponent<BagDetail>().NowPage = 1;
+                        PD.GetComponent<BagDetail>().WeaponNowPage = 1;
                     }
                 }
                 if (gameObject.name.Equals("Skill"))
@@ -1966,7 +1966,7 @@ public partial class OtherMenu : MonoBehaviour
                     {
                         if(GameObject.Find("WeaponBag(Clone)") == null)
                         {
-                            PD.GetComponent<BagDetail>().NowPage = 1;
+                            PD.GetComponent<BagDetail>().WeaponNowPage = 1;
                             Instantiate(UD.GetComponent<UIPrefab>().WeaponBag, GameObject.Find("1").transform);
                         }
                     }
@@ -1974,7 +1974,7 @@ public partial class OtherMenu : MonoBehaviour
                     {
                         if(GameObject.Find("ArmorBag(Clone)") == null)
                         {
-                            PD.GetComponent<BagDetail>().NowPage = 1;
+                            PD.GetComponent<BagDetail>().ArmorNowPage = 1;
                             Instantiate(UD.GetComponent<UIPrefab>().ArmorBag, GameObject.Find("1").transform);
                         }
                     }
