@@ -1449,7 +1449,14 @@ public partial class OtherMenu : MonoBehaviour
                 {
                     if(GameObject.Find("Count").GetComponent<InputField>().text != null && !GameObject.Find("Count").GetComponent<InputField>().text.Equals(""))
                     {
-                        if(OD.GetComponent<InStory>().NowShop == 1)
+                        // A special item slot sells by its SpecialItemSpace position.
+                        if (OD.GetComponent<InStory>().SellSpecialItem == true)
+                        {
+                            OD.GetComponent<InStory>().GoodsCount -= int.Parse(GameObject.Find("Count").GetComponent<InputField>().text);
+                            AddSpecialItem(OD.GetComponent<InStory>().GoodsPosition, -int.Parse(GameObject.Find("Count").GetComponent<InputField>().text));
+                            PD.GetComponent<Bag>().Food += int.Parse(GameObject.Find("Count").GetComponent<InputField>().text) * (int)OD.GetComponent<InStory>().GoodsPrice;
+                        }
+                        else if(OD.GetComponent<InStory>().NowShop == 1)
                         {
                             // The SellItem flag takes precedence over the shop type. Once set by
                             // SellItem or SellSpecialItem, Config sells to the shop instead of
@@ -1815,15 +1822,19 @@ public partial class OtherMenu : MonoBehaviour
                 }
                 if (gameObject.name.Equals("ExitSeSe"))
                 {
+                    // Leaving the sell menu ends the selling mode, so a later shop visit buys.
+                    OD.GetComponent<InStory>().SellItem = false;
+                    OD.GetComponent<InStory>().SellSpecialItem = false;
+                    OD.GetComponent<InStory>().SellArmor = false;
+                    OD.GetComponent<InStory>().SellWeapon = false;
                     if(GameObject.Find("SelectSell(Clone)") != null)
                     {
                         Destroy(GameObject.Find("SelectSell(Clone)"));
                     }
                     
                 }
-                // SellArmor is tested before SellWeapon, and both before the shop type. A stale
-                // sell flag therefore turns this confirm button into a sale even inside a smithy
-                // or DKP shop. A sale credits the full (int)GoodsPrice to Food for the one item at
+                // SellArmor is tested before SellWeapon, and both before the shop type; ExitSeSe
+                // clears them. A sale credits the full (int)GoodsPrice to Food for the one item at
                 // GoodsPosition.
                 if (gameObject.name.Equals("SABWAY"))
                 {
