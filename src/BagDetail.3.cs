@@ -327,9 +327,9 @@ public partial class BagDetail : MonoBehaviour
     }
 
     /// <summary>
-    /// Writes the stock count of the N-th occupied bag slot to GoodsCount. Slots 7, 8 and 9 are
-    /// divided by 40 with integer division, so a stored 95 shows as 2 and anything below 40 shows
-    /// as 0.
+    /// Writes the stock count of the N-th occupied bag slot to GoodsCount. Ammo counts in the units
+    /// Config sells: slots 7 and 9 are divided by 40 and slot 8 (light ammo) by 60, with integer
+    /// division, so a stored 95 heavy rounds shows as 2.
     /// </summary>
     private void GetSellItemCount(int N)
     {
@@ -345,11 +345,11 @@ public partial class BagDetail : MonoBehaviour
                 {
                     if (j == 1)
                     {
-                        // i is the 1-based slot number here, not the rank j. The divide-by-40 rule
+                        // i is the 1-based slot number here, not the rank j. The ammo division
                         // follows the physical slot, whatever its position in the sale list.
                         if (i == 7 || i == 8 || i == 9)
                         {
-                            OD.GetComponent<InStory>().GoodsCount = PD.GetComponent<Bag>().ItemSpace[i - 1] / 40;
+                            OD.GetComponent<InStory>().GoodsCount = PD.GetComponent<Bag>().ItemSpace[i - 1] / (i == 8 ? 60 : 40);
                         }
                         else
                         {
@@ -363,7 +363,7 @@ public partial class BagDetail : MonoBehaviour
                     {
                         if (i == 7 || i == 8 || i == 9)
                         {
-                            OD.GetComponent<InStory>().GoodsCount = PD.GetComponent<Bag>().ItemSpace[i - 1] / 40;
+                            OD.GetComponent<InStory>().GoodsCount = PD.GetComponent<Bag>().ItemSpace[i - 1] / (i == 8 ? 60 : 40);
                         }
                         else
                         {
@@ -377,7 +377,7 @@ public partial class BagDetail : MonoBehaviour
                     {
                         if (i == 7 || i == 8 || i == 9)
                         {
-                            OD.GetComponent<InStory>().GoodsCount = PD.GetComponent<Bag>().ItemSpace[i - 1] / 40;
+                            OD.GetComponent<InStory>().GoodsCount = PD.GetComponent<Bag>().ItemSpace[i - 1] / (i == 8 ? 60 : 40);
                         }
                         else
                         {
@@ -391,7 +391,7 @@ public partial class BagDetail : MonoBehaviour
                     {
                         if (i == 7 || i == 8 || i == 9)
                         {
-                            OD.GetComponent<InStory>().GoodsCount = PD.GetComponent<Bag>().ItemSpace[i - 1] / 40;
+                            OD.GetComponent<InStory>().GoodsCount = PD.GetComponent<Bag>().ItemSpace[i - 1] / (i == 8 ? 60 : 40);
                         }
                         else
                         {
@@ -405,7 +405,7 @@ public partial class BagDetail : MonoBehaviour
                     {
                         if (i == 7 || i == 8 || i == 9)
                         {
-                            OD.GetComponent<InStory>().GoodsCount = PD.GetComponent<Bag>().ItemSpace[i - 1] / 40;
+                            OD.GetComponent<InStory>().GoodsCount = PD.GetComponent<Bag>().ItemSpace[i - 1] / (i == 8 ? 60 : 40);
                         }
                         else
                         {
@@ -419,7 +419,7 @@ public partial class BagDetail : MonoBehaviour
                     {
                         if (i == 7 || i == 8 || i == 9)
                         {
-                            OD.GetComponent<InStory>().GoodsCount = PD.GetComponent<Bag>().ItemSpace[i - 1] / 40;
+                            OD.GetComponent<InStory>().GoodsCount = PD.GetComponent<Bag>().ItemSpace[i - 1] / (i == 8 ? 60 : 40);
                         }
                         else
                         {
@@ -433,7 +433,7 @@ public partial class BagDetail : MonoBehaviour
                     {
                         if (i == 7 || i == 8 || i == 9)
                         {
-                            OD.GetComponent<InStory>().GoodsCount = PD.GetComponent<Bag>().ItemSpace[i - 1] / 40;
+                            OD.GetComponent<InStory>().GoodsCount = PD.GetComponent<Bag>().ItemSpace[i - 1] / (i == 8 ? 60 : 40);
                         }
                         else
                         {
@@ -447,7 +447,7 @@ public partial class BagDetail : MonoBehaviour
                     {
                         if (i == 7 || i == 8 || i == 9)
                         {
-                            OD.GetComponent<InStory>().GoodsCount = PD.GetComponent<Bag>().ItemSpace[i - 1] / 40;
+                            OD.GetComponent<InStory>().GoodsCount = PD.GetComponent<Bag>().ItemSpace[i - 1] / (i == 8 ? 60 : 40);
                         }
                         else
                         {
@@ -461,7 +461,7 @@ public partial class BagDetail : MonoBehaviour
                     {
                         if (i == 7 || i == 8 || i == 9)
                         {
-                            OD.GetComponent<InStory>().GoodsCount = PD.GetComponent<Bag>().ItemSpace[i - 1] / 40;
+                            OD.GetComponent<InStory>().GoodsCount = PD.GetComponent<Bag>().ItemSpace[i - 1] / (i == 8 ? 60 : 40);
                         }
                         else
                         {
@@ -475,7 +475,7 @@ public partial class BagDetail : MonoBehaviour
                     {
                         if (i == 7 || i == 8 || i == 9)
                         {
-                            OD.GetComponent<InStory>().GoodsCount = PD.GetComponent<Bag>().ItemSpace[i - 1] / 40;
+                            OD.GetComponent<InStory>().GoodsCount = PD.GetComponent<Bag>().ItemSpace[i - 1] / (i == 8 ? 60 : 40);
                         }
                         else
                         {

@@ -35,6 +35,19 @@ public class ShopTests : GameTest
     }
 
     [Fact]
+    public void LightAmmoSellsInUnitsOfSixtyRounds()
+    {
+        Bag.LightAmmo = 120;
+        Click("Talk", "T1", "Sell", "SellItem", "II2");
+        Assert.Equal(2, Other<InStory>().GoodsCount);
+        Host.Type("Count", "2");
+
+        Click("Config");
+
+        Assert.Equal(0, Bag.LightAmmo);
+    }
+
+    [Fact]
     public void LeavingTheSellMenuEndsSelling()
     {
         Click("Talk", "T1", "Sell", "SellItem", "ExitIB", "ExitSeSe", "Type1", "Goods1");
