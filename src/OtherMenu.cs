@@ -2746,6 +2746,25 @@ public partial class OtherMenu : MonoBehaviour
                     Invoke("Dead", 1);
 
                 }
+                // The story panel's next line. After the last one the panel closes and Story
+                // passes its checkpoint; the 211 scene ends in the fight with Akuma.
+                if (gameObject.name.Equals("NextLine"))
+                {
+                    if (GameObject.Find("StoryMenu(Clone)") != null)
+                    {
+                        OD.GetComponent<TalkStr>().NowStrG += 1;
+                        if (OD.GetComponent<TalkStr>().NowStrG >= GetStoryLines().Length)
+                        {
+                            PD.GetComponent<PlayerData>().Story += 1;
+                            Destroy(GameObject.Find("StoryMenu(Clone)"));
+                            if (PD.GetComponent<PlayerData>().Story == 212)
+                            {
+                                OD.GetComponent<Enemy>().BEnemy = 122;
+                                OD.GetComponent<InStory>().BattleStart();
+                            }
+                        }
+                    }
+                }
             });
         }
     }

@@ -158,6 +158,60 @@ public partial class SetGameMenu : MonoBehaviour
         {
             gameObject.GetComponent<Text>().text = "" + PD.GetComponent<PlayerData>().Area;
         }
+        if (gameObject.name.Equals("StoryContent"))
+        {
+            string[] lines = OD.GetComponent<OtherMenu>().GetStoryLines();
+            if (GameObject.Find("StoryMenu(Clone)") != null && OD.GetComponent<TalkStr>().NowStrG < lines.Length)
+            {
+                gameObject.GetComponent<Text>().text = lines[OD.GetComponent<TalkStr>().NowStrG];
+            }
+            else
+            {
+                gameObject.GetComponent<Text>().text = null;
+            }
+        }
+        if (gameObject.name.Equals("Ename"))
+        {
+            gameObject.GetComponent<Text>().text = OD.GetComponent<Enemy>().Ename;
+        }
+        if (gameObject.name.Equals("EHP"))
+        {
+            gameObject.GetComponent<Text>().text = "生命值:" + OD.GetComponent<Battle>().EHP + "/" + OD.GetComponent<Enemy>().EHP;
+        }
+        if (gameObject.name.Equals("Ammo"))
+        {
+            gameObject.GetComponent<Text>().text = GetAmmoText(OD.GetComponent<Battle>().NowWeapon);
+        }
+        if (gameObject.name.Equals("BWeapon1"))
+        {
+            gameObject.GetComponent<Text>().text = OD.GetComponent<Battle>().GetWeaponName(OD.GetComponent<SetGameMenu>().NowEquip1);
+            gameObject.GetComponent<Image>().color = OD.GetComponent<Battle>().GetWeaponColor(OD.GetComponent<SetGameMenu>().NowEquip1);
+        }
+        if (gameObject.name.Equals("BWeapon2"))
+        {
+            gameObject.GetComponent<Text>().text = OD.GetComponent<Battle>().GetWeaponName(OD.GetComponent<SetGameMenu>().NowEquip2);
+            gameObject.GetComponent<Image>().color = OD.GetComponent<Battle>().GetWeaponColor(OD.GetComponent<SetGameMenu>().NowEquip2);
+        }
+        if (gameObject.name.Equals("BWeapon3"))
+        {
+            gameObject.GetComponent<Text>().text = OD.GetComponent<Battle>().GetWeaponName(OD.GetComponent<SetGameMenu>().NowEquip3);
+            gameObject.GetComponent<Image>().color = OD.GetComponent<Battle>().GetWeaponColor(OD.GetComponent<SetGameMenu>().NowEquip3);
+        }
+    }
+
+    /// <summary>
+    /// The weapon in hand (slot 1-3 of the battle) and the rounds in its magazine.
+    /// </summary>
+    string GetAmmoText(int slot)
+    {
+        int[] equip = { OD.GetComponent<SetGameMenu>().NowEquip1, OD.GetComponent<SetGameMenu>().NowEquip2, OD.GetComponent<SetGameMenu>().NowEquip3 };
+        int[] ammo = { OD.GetComponent<Battle>().Ammo1, OD.GetComponent<Battle>().Ammo2, OD.GetComponent<Battle>().Ammo3 };
+        int[] maxAmmo = { OD.GetComponent<Battle>().MaxAmmo1, OD.GetComponent<Battle>().MaxAmmo2, OD.GetComponent<Battle>().MaxAmmo3 };
+        if (maxAmmo[slot - 1] == 0)
+        {
+            return OD.GetComponent<Battle>().GetWeaponName(equip[slot - 1]);
+        }
+        return OD.GetComponent<Battle>().GetWeaponName(equip[slot - 1]) + " 弹夹:" + ammo[slot - 1] + "/" + maxAmmo[slot - 1];
     }
 
     /// <summary>
