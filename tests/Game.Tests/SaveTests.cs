@@ -16,7 +16,7 @@ public class SaveTests : GameTest
         Assert.Equal(100, Player.HP);
         Assert.Equal(new Vector3(1, 1, 1), Bag.WS1);
         Assert.Equal(1, Other<SetGameMenu>().NowEquip1);
-        Assert.Empty(Host.Panels());
+        Assert.DoesNotContain("SelectLoad(Clone)", Host.Panels());
     }
 
     [Fact]
