@@ -8,7 +8,7 @@ using UnityEngine.UI;
 
 public static class Host
 {
-    /// <summary>Frames run after a command until no Invoke is pending, 10 s of game time at most.</summary>
+    /// <summary>Frames run after a command until no Invoke or delayed Destroy is pending, 10 s of game time at most.</summary>
     const int MaxFrames = 100;
 
     /// <summary>Builds a new game's scene and runs it until it settles.</summary>
@@ -148,7 +148,7 @@ public static class Host
         return panels;
     }
 
-    /// <summary>Frames run until no Invoke is pending, at least one and 10 s at most.</summary>
+    /// <summary>Frames run until no Invoke or delayed Destroy is pending, at least one and 10 s at most.</summary>
     public static void Settle()
     {
         int frames = 0;
@@ -157,7 +157,7 @@ public static class Host
             Runtime.Step();
             frames++;
         }
-        while (Runtime.invokePending && frames < MaxFrames);
+        while (Runtime.pending && frames < MaxFrames);
     }
 
     static string Report()

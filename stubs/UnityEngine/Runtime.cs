@@ -26,9 +26,10 @@ namespace UnityEngine
         /// <summary>Set by the host: builds the scene anew when SceneManager.LoadScene is called.</summary>
         public static Action sceneBuilder;
 
-        public static bool invokePending
+        /// <summary>Whether an Invoke or a delayed Destroy is still to come.</summary>
+        public static bool pending
         {
-            get { return invokes.Count > 0; }
+            get { return invokes.Count > 0 || destroys.Count > 0; }
         }
 
         /// <summary>Forgets every object and pending call and restarts game time.</summary>
