@@ -174,13 +174,13 @@ public class Battle : MonoBehaviour
                 {
                     if (BurstAmmoTime > 0)
                     {
-                        // Sect 3 uses the full WaS1 level, not level minus 1. Example: WaS1 1
-                        // gives 170%.
-                        AATK = (int)(BATK * 2 * (160 + PD.GetComponent<PlayerData> ().WaS1 * 10) / 100f);
+                        // Sect 3's fury (skill 11) gives 130% plus 5% per WaS1 level above 1, as
+                        // its text, the punches and the bleed use.
+                        AATK = (int)(BATK * 2 * (130 + (PD.GetComponent<PlayerData> ().WaS1 - 1) * 5) / 100f);
                     }
                     else
                     {
-                        AATK = (int)(BATK * (160 + PD.GetComponent<PlayerData> ().WaS1 * 10) / 100f);
+                        AATK = (int)(BATK * (130 + (PD.GetComponent<PlayerData> ().WaS1 - 1) * 5) / 100f);
                     }
                 }
             }
@@ -1758,7 +1758,7 @@ public class Battle : MonoBehaviour
 
     /// <summary>
     /// Moves rounds from the bag into a slot. t is the ammo type (1 heavy, 2 light, 3 shotgun), p
-    /// is the slot (1 to 3) and c is the number missing. When the bag holds c or fewer, it is
+    /// is the slot (1 to 3) and c is the number missing. When the bag holds fewer than c, it is
     /// emptied into the slot and ReloadType becomes 2 (partial) or 3 (nothing left).
     /// </summary>
     public void ReloadWithBag(int t, int p, int c)
@@ -1767,7 +1767,7 @@ public class Battle : MonoBehaviour
         {
             if (p == 1)
             {
-                if (PD.GetComponent<Bag> ().HeavyAmmo > c)
+                if (PD.GetComponent<Bag> ().HeavyAmmo >= c)
                 {
                     PD.GetComponent<Bag> ().HeavyAmmo = PD.GetComponent<Bag> ().HeavyAmmo - c;
                     Ammo1 = Ammo1 + c;
@@ -1788,7 +1788,7 @@ public class Battle : MonoBehaviour
             }
             else if (p == 2)
             {
-                if (PD.GetComponent<Bag> ().HeavyAmmo > c)
+                if (PD.GetComponent<Bag> ().HeavyAmmo >= c)
                 {
                     PD.GetComponent<Bag> ().HeavyAmmo = PD.GetComponent<Bag> ().HeavyAmmo - c;
                     Ammo2 = Ammo2 + c;
@@ -1809,7 +1809,7 @@ public class Battle : MonoBehaviour
             }
             else if (p == 3)
             {
-                if (PD.GetComponent<Bag> ().HeavyAmmo > c)
+                if (PD.GetComponent<Bag> ().HeavyAmmo >= c)
                 {
                     PD.GetComponent<Bag> ().HeavyAmmo = PD.GetComponent<Bag> ().HeavyAmmo - c;
                     Ammo3 = Ammo3 + c;
@@ -1833,7 +1833,7 @@ public class Battle : MonoBehaviour
         {
             if (p == 1)
             {
-                if (PD.GetComponent<Bag> ().LightAmmo > c)
+                if (PD.GetComponent<Bag> ().LightAmmo >= c)
                 {
                     PD.GetComponent<Bag> ().LightAmmo = PD.GetComponent<Bag> ().LightAmmo - c;
                     Ammo1 = Ammo1 + c;
@@ -1854,7 +1854,7 @@ public class Battle : MonoBehaviour
             }
             else if (p == 2)
             {
-                if (PD.GetComponent<Bag> ().LightAmmo > c)
+                if (PD.GetComponent<Bag> ().LightAmmo >= c)
                 {
                     PD.GetComponent<Bag> ().LightAmmo = PD.GetComponent<Bag> ().LightAmmo - c;
                     Ammo2 = Ammo2 + c;
@@ -1875,7 +1875,7 @@ public class Battle : MonoBehaviour
             }
             else if (p == 3)
             {
-                if (PD.GetComponent<Bag> ().LightAmmo > c)
+                if (PD.GetComponent<Bag> ().LightAmmo >= c)
                 {
                     PD.GetComponent<Bag> ().LightAmmo = PD.GetComponent<Bag> ().LightAmmo - c;
                     Ammo3 = Ammo3 + c;
@@ -1899,7 +1899,7 @@ public class Battle : MonoBehaviour
         {
             if (p == 1)
             {
-                if (PD.GetComponent<Bag> ().ShotgunAmmo > c)
+                if (PD.GetComponent<Bag> ().ShotgunAmmo >= c)
                 {
                     PD.GetComponent<Bag> ().ShotgunAmmo = PD.GetComponent<Bag> ().ShotgunAmmo - c;
                     Ammo1 = Ammo1 + c;
@@ -1920,7 +1920,7 @@ public class Battle : MonoBehaviour
             }
             else if (p == 2)
             {
-                if (PD.GetComponent<Bag> ().ShotgunAmmo > c)
+                if (PD.GetComponent<Bag> ().ShotgunAmmo >= c)
                 {
                     PD.GetComponent<Bag> ().ShotgunAmmo = PD.GetComponent<Bag> ().ShotgunAmmo - c;
                     Ammo2 = Ammo2 + c;
@@ -1941,7 +1941,7 @@ public class Battle : MonoBehaviour
             }
             else if (p == 3)
             {
-                if (PD.GetComponent<Bag> ().ShotgunAmmo > c)
+                if (PD.GetComponent<Bag> ().ShotgunAmmo >= c)
                 {
                     PD.GetComponent<Bag> ().ShotgunAmmo = PD.GetComponent<Bag> ().ShotgunAmmo - c;
                     Ammo3 = Ammo3 + c;

@@ -576,7 +576,7 @@ public class Enemy : MonoBehaviour
                 {
                     // Bleed per turn is BaseATK scaled by the Skill1 factor, then by (60 +
                     // 10*(WaS5-1))%. For example, BaseATK 50 and WaS5 1 with no Skill1 give 30.
-                    BleedDMG = (int)Mathf.Ceil(PD.GetComponent<PlayerData>().BaseATK * (130 + ((PD.GetComponent<PlayerData>().WaS1 * 5) - 1)) / 100 * (60f + (PD.GetComponent<PlayerData>().WaS5 - 1) * 10) / 100);
+                    BleedDMG = (int)Mathf.Ceil(PD.GetComponent<PlayerData>().BaseATK * (130 + ((PD.GetComponent<PlayerData>().WaS1 - 1) * 5)) / 100 * (60f + (PD.GetComponent<PlayerData>().WaS5 - 1) * 10) / 100);
                     Debuff = 3;
                 }
                 else
@@ -937,7 +937,7 @@ public class Enemy : MonoBehaviour
 
                 if (OD.GetComponent<Battle>().Skill1Time > 0)
                 {
-                    BleedDMG = (int)Mathf.Ceil(PD.GetComponent<PlayerData>().BaseATK * (130 + ((PD.GetComponent<PlayerData>().WaS1 * 5) - 1)) / 100 * (60f + (PD.GetComponent<PlayerData>().WaS5 - 1) * 10) / 100);
+                    BleedDMG = (int)Mathf.Ceil(PD.GetComponent<PlayerData>().BaseATK * (130 + ((PD.GetComponent<PlayerData>().WaS1 - 1) * 5)) / 100 * (60f + (PD.GetComponent<PlayerData>().WaS5 - 1) * 10) / 100);
                     Debuff = 3;
                 }
                 else

@@ -60,9 +60,15 @@ public class BattleTests : GameTest
         Player.SP = 2;
         Click("UseSkill", "Skill1");
         Assert.Equal("Warning: 行动点数不足", Host.Show("Warning"));
+        Click("Attack");
         Bag.LightAmmo = 0;
         Click("Reload");
         Assert.Equal("BIF2: 你想给武器重新填装，但是没有子弹了", Host.Show("BIF2"));
+        // Exactly the rounds missing fill the magazine, and that is said.
+        Bag.LightAmmo = Other<Battle>().MaxAmmo1 - Other<Battle>().Ammo1;
+        Click("Reload");
+        Assert.Equal("BIF2: 你给武器重新填装", Host.Show("BIF2"));
+        Assert.Equal(Other<Battle>().MaxAmmo1, Other<Battle>().Ammo1);
         Click("Escape", "ExitBFM");
         Assert.False(Other<Battle>().isBattle);
         Assert.DoesNotContain("BattleMenu(Clone)", Host.Panels());
@@ -80,5 +86,18 @@ public class BattleTests : GameTest
         Assert.Equal(3, Other<Battle>().Skill2Time);
         Assert.True(Other<Battle>().SpecialSkill);
         Assert.Equal(Player.MaxHP, Player.HP);
+    }
+
+    [Fact]
+    public void FuryRaisesAttackAsItsTextSays()
+    {
+        Click("Skill", "Warrior", "USY");
+        Player.WaS1 = 2;
+        Other<Battle>().Skill1Time = 5;
+        Host.Settle();
+
+        Assert.Equal((int)(Other<Battle>().BATK * 135 / 100f), Other<Battle>().AATK);
+        Click("Fury");
+        Assert.Contains("当前等级:五回合内基础攻击力提升35%", Host.Show("SkillText"));
     }
 }
