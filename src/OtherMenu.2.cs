@@ -650,7 +650,7 @@ public partial class OtherMenu : MonoBehaviour
 
     /// <summary>
     /// Reads a TestSave from file, puts every field back where WriteSave took it from and closes
-    /// SelectLoad.
+    /// SelectLoad and a story scene still playing.
     /// </summary>
     void ReadSave(string file)
     {
@@ -846,6 +846,11 @@ public partial class OtherMenu : MonoBehaviour
         if (GameObject.Find("SelectLoad(Clone)") != null)
         {
             Destroy(GameObject.Find("SelectLoad(Clone)"));
+        }
+        // A scene still playing belongs to the game the load replaced; its end would move Story.
+        if (GameObject.Find("StoryMenu(Clone)") != null)
+        {
+            Destroy(GameObject.Find("StoryMenu(Clone)"));
         }
     }
 

@@ -16,7 +16,8 @@ public class SaveTests : GameTest
         Assert.Equal(100, Player.HP);
         Assert.Equal(new Vector3(1, 1, 1), Bag.WS1);
         Assert.Equal(1, Other<SetGameMenu>().NowEquip1);
-        Assert.DoesNotContain("SelectLoad(Clone)", Host.Panels());
+        // The new game's opening is closed with SelectLoad, so its end can't move Story.
+        Assert.Empty(Host.Panels());
     }
 
     [Fact]
