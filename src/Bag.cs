@@ -44,7 +44,10 @@ public class Bag : MonoBehaviour
         HaveArmorSpace = ArmorSpacePosition > 0;
     }
 
-    int FirstEmpty(Vector3[] slots)
+    /// <summary>
+    /// The first slot whose x is 0 or below, 1-based, or 0 when all are taken.
+    /// </summary>
+    public int FirstEmpty(Vector3[] slots)
     {
         for (int i = 1; i <= slots.Length; i++)
         {

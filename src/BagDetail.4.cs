@@ -467,7 +467,7 @@ public partial class BagDetail : MonoBehaviour
             {
                 PD.GetComponent<BagDetail>().BGear = gear;
                 OD.GetComponent<OtherMenu>().DropW(n);
-                SetGear("DWS", FirstFree(PD.GetComponent<Bag>().WeaponStorgeSpace), PD.GetComponent<BagDetail>().BGear);
+                SetGear("DWS", PD.GetComponent<Bag>().FirstEmpty(PD.GetComponent<Bag>().WeaponStorgeSpace), PD.GetComponent<BagDetail>().BGear);
                 SetGear("WS", n, new Vector3(0, 0, 0));
             }
             else
@@ -518,7 +518,7 @@ public partial class BagDetail : MonoBehaviour
             {
                 PD.GetComponent<BagDetail>().BGear = gear;
                 OD.GetComponent<OtherMenu>().Drop(n);
-                SetGear("DAS", FirstFree(PD.GetComponent<Bag>().ArmorStorgeSpace), PD.GetComponent<BagDetail>().BGear);
+                SetGear("DAS", PD.GetComponent<Bag>().FirstEmpty(PD.GetComponent<Bag>().ArmorStorgeSpace), PD.GetComponent<BagDetail>().BGear);
                 SetGear("AS", n, new Vector3(0, 0, 0));
             }
             else
@@ -903,21 +903,6 @@ public partial class BagDetail : MonoBehaviour
                 {
                     return i;
                 }
-            }
-        }
-        return 0;
-    }
-
-    /// <summary>
-    /// The first free slot (x &lt;= 0), 1-based, or 0 when all are taken.
-    /// </summary>
-    int FirstFree(Vector3[] slots)
-    {
-        for (int i = 1; i <= slots.Length; i++)
-        {
-            if (slots[i - 1].x <= 0)
-            {
-                return i;
             }
         }
         return 0;
