@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -639,13 +640,25 @@ public partial class OtherMenu : MonoBehaviour
         save.GMS = OD.GetComponent<TalkStr>().GMS;
         using (FileStream stream = File.Create(file))
         {
-            new BinaryFormatter().Serialize(stream, save);
+            SaveFormatter().Serialize(stream, save);
         }
         if (GameObject.Find("SelectSave(Clone)") != null)
         {
             Destroy(GameObject.Find("SelectSave(Clone)"));
         }
         return save.date;
+    }
+
+    /// <summary>
+    /// A BinaryFormatter that stores Vector3, which is not serializable, through Vector3Surrogate.
+    /// </summary>
+    BinaryFormatter SaveFormatter()
+    {
+        SurrogateSelector selector = new SurrogateSelector();
+        selector.AddSurrogate(typeof(Vector3), new StreamingContext(StreamingContextStates.All), new Vector3Surrogate());
+        BinaryFormatter formatter = new BinaryFormatter();
+        formatter.SurrogateSelector = selector;
+        return formatter;
     }
 
     /// <summary>
@@ -657,7 +670,7 @@ public partial class OtherMenu : MonoBehaviour
         TestSave save;
         using (FileStream stream = File.OpenRead(file))
         {
-            save = (TestSave)new BinaryFormatter().Deserialize(stream);
+            save = (TestSave)SaveFormatter().Deserialize(stream);
         }
         PD.GetComponent<PlayerData>().Name = save.Name;
         PD.GetComponent<PlayerData>().Level = save.Level;

@@ -2,7 +2,8 @@ using System;
 using System.Runtime.Serialization.Formatters.Binary;
 using UnityEngine;
 /// <summary>
-/// Plain data holder for one save slot, written and read with BinaryFormatter.
+/// Plain data holder for one save slot, written and read with BinaryFormatter. Vector3 is not
+/// serializable, so its fields are stored through Vector3Surrogate as their x, y and z.
 /// </summary>
 [Serializable]
 public class TestSave

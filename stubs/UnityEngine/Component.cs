@@ -8,16 +8,6 @@ namespace UnityEngine
         internal bool started;
 
         public GameObject gameObject { get; internal set; }
-
-        public Transform transform
-        {
-            get { return gameObject.transform; }
-        }
-
-        public T GetComponent<T>() where T : class
-        {
-            return gameObject.GetComponent<T>();
-        }
     }
 
     public class Transform : Component

@@ -91,8 +91,14 @@ namespace UnityEngine
             sceneLoadPending = true;
         }
 
+        /// <summary>As Unity does, an Invoke of a method the script doesn't have is logged as an error.</summary>
         internal static void ScheduleInvoke(MonoBehaviour target, string method, float delay)
         {
+            if (Method(target, method) == null)
+            {
+                errors.Add(new MissingMethodException("Trying to Invoke method: " + target.GetType().Name + "." + method + " couldn't be called."));
+                return;
+            }
             invokes.Add((target, method, time + delay, invokeCount++));
         }
 
@@ -136,9 +142,14 @@ namespace UnityEngine
             return behaviours;
         }
 
+        static MethodInfo Method(MonoBehaviour target, string method)
+        {
+            return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
+        }
+
         static void Call(MonoBehaviour target, string method)
         {
-            MethodInfo info = target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
+            MethodInfo info = Method(target, method);
             if (info == null)
             {
                 return;

@@ -3,7 +3,6 @@ using System;
 
 namespace UnityEngine
 {
-    [Serializable]
     public struct Vector3
     {
         public float x, y, z;
@@ -33,11 +32,6 @@ namespace UnityEngine
         public override int GetHashCode()
         {
             return HashCode.Combine(x, y, z);
-        }
-
-        public override string ToString()
-        {
-            return "(" + x + ", " + y + ", " + z + ")";
         }
     }
 

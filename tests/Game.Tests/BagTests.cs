@@ -61,11 +61,11 @@ public class BagTests : GameTest
         Assert.Equal("WS6: ", Host.Show("WS6"));
 
         Click("WBPU", "WBPU");
-        Assert.Equal(2, Player.GetComponent<BagDetail>().WeaponNowPage);
+        Assert.Equal(2, Player.gameObject.GetComponent<BagDetail>().WeaponNowPage);
         Assert.Equal("WS6: WMV [RGBA(0.00, 0.50, 1.00, 1.00)]", Host.Show("WS6"));
         Assert.Equal("WS1: ", Host.Show("WS1"));
 
         Click("ExitWB", "Weapon");
-        Assert.Equal(1, Player.GetComponent<BagDetail>().WeaponNowPage);
+        Assert.Equal(1, Player.gameObject.GetComponent<BagDetail>().WeaponNowPage);
     }
 }
