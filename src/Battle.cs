@@ -461,6 +461,7 @@ public class Battle : MonoBehaviour
                 {
                     ATK3 ();
                     DoubleATK ();
+                    AmmoCount ();
                     HaveAmmo = false;
                 }
             }
@@ -747,8 +748,8 @@ public class Battle : MonoBehaviour
                                 TotalATKTime += ATKTime2;
 
                                 CriticalTime2 = 0;
-                                // Both off-hand branches roll against Critical2, whichever hand is
-                                // the off-hand.
+                                // Each off-hand branch rolls against the off-hand slot's own
+                                // critical chance and damage.
                                 PlayerCRI = PD.GetComponent<PlayerData> ().Critical2 / 100f;
                                 while (ATKTime2 > 0)
                                 {
@@ -800,7 +801,7 @@ public class Battle : MonoBehaviour
                                 TotalATKTime += ATKTime2;
 
                                 CriticalTime2 = 0;
-                                PlayerCRI = PD.GetComponent<PlayerData> ().Critical2 / 100f;
+                                PlayerCRI = PD.GetComponent<PlayerData> ().Critical / 100f;
                                 while (ATKTime2 > 0)
                                 {
 
@@ -820,9 +821,9 @@ public class Battle : MonoBehaviour
                                     {
                                         CriticalTime = CriticalTime + 1;
                                         AssassinRecover ();
-                                        if ((int)PD.GetComponent<PlayerData> ().ATK * PD.GetComponent<PlayerData> ().CriticalDMG2 / 100f > OD.GetComponent<Enemy> ().EDEF)
+                                        if ((int)PD.GetComponent<PlayerData> ().ATK * PD.GetComponent<PlayerData> ().CriticalDMG / 100f > OD.GetComponent<Enemy> ().EDEF)
                                         {
-                                            TotalDMG2 = TotalDMG2 + (int)(PD.GetComponent<PlayerData> ().ATK * PD.GetComponent<PlayerData> ().CriticalDMG2 / 100f);
+                                            TotalDMG2 = TotalDMG2 + (int)(PD.GetComponent<PlayerData> ().ATK * PD.GetComponent<PlayerData> ().CriticalDMG / 100f);
                                         }
                                         else
                                         {
@@ -1071,7 +1072,7 @@ public class Battle : MonoBehaviour
     }
     /// <summary>
     /// Ends a battle. It clears timers, flags and enemy debuffs, and clamps HP over MaxHP back to
-    /// MaxHP. Rounds still loaded go back to the bag by each weapon's ammo type before the slot
+    /// MaxHP. PainKillerTime is left running: a painkiller heals for six actions, in battle or out. Rounds still loaded go back to the bag by each weapon's ammo type before the slot
     /// counts are zeroed, so unused ammo is not lost.
     /// </summary>
     public void BattleFinish()

@@ -348,7 +348,7 @@ public class DKPShop : MonoBehaviour {
             return 1;
         } else if (R < 0.66f) {
             return 2;
-        } else if (R < 1) {
+        } else if (R <= 1) {
             return 3;
         }
         return 0;
@@ -376,7 +376,7 @@ public class DKPShop : MonoBehaviour {
             return 10;
         } else if (Q < 0.88f) {
             return 11;
-        } else if (Q < 1f) {
+        } else if (Q <= 1f) {
             return 12;
         }
         return 0;

@@ -156,7 +156,7 @@ public class GetWeaponAndArmor : MonoBehaviour
         }
         else if (PD.GetComponent<PlayerData>().Story > 700)
         {
-            // With Story over 700: 20% quality 4, and 60% quality 3 (0.2 to 0.8).
+            // With Story over 700: 20% quality 4, 60% quality 3 (0.2 to 0.8) and 20% quality 2.
             if (Point < 0.2f)
             {
                 return 4;
@@ -165,7 +165,7 @@ public class GetWeaponAndArmor : MonoBehaviour
             {
                 return 3;
             }
-            else if (Point< 0)
+            else if (Point> 0)
             {
                 return 2;
             }

@@ -91,6 +91,9 @@ public partial class OtherMenu : MonoBehaviour
                     {
                         Instantiate(UD.GetComponent<UIPrefab>().SpecialItemBag, GameObject.Find("1").transform);
                         PD.GetComponent<BagDetail>().SINowPage = 1;
+                        // Zero counts make GetSIMaxPage count the special items held now.
+                        PD.GetComponent<BagDetail>().SItemCount = 0;
+                        PD.GetComponent<BagDetail>().SIMaxPage = 0;
                     }
                 }
                 if (gameObject.name.Equals("Resource"))
@@ -1441,13 +1444,12 @@ public partial class OtherMenu : MonoBehaviour
                     }
                     
                 }
-                // Config only checks that the count text is non-empty. Every later int.Parse reads
-                // the field again. Text with a non-digit throws FormatException there, and the
-                // rest of this branch does not run, including closing the BAS panel. DEL and ADD
-                // keep the field digits-only, but typed input is not filtered here.
+                // Config trades only a count of digits alone, no more than GoodsCount (the stock, or
+                // what the bag holds when selling) and, when buying, one that Food pays for, as ADD
+                // and DEL keep it. Every later int.Parse reads the field again.
                 if (gameObject.name.Equals("Config"))
                 {
-                    if(GameObject.Find("Count").GetComponent<InputField>().text != null && !GameObject.Find("Count").GetComponent<InputField>().text.Equals(""))
+                    if(GameObject.Find("Count").GetComponent<InputField>().text != null && !GameObject.Find("Count").GetComponent<InputField>().text.Equals("") && !System.Text.RegularExpressions.Regex.IsMatch(GameObject.Find("Count").GetComponent<InputField>().text, @"[^0-9]") && int.Parse(GameObject.Find("Count").GetComponent<InputField>().text) <= OD.GetComponent<InStory>().GoodsCount && (OD.GetComponent<InStory>().SellItem || int.Parse(GameObject.Find("Count").GetComponent<InputField>().text) * OD.GetComponent<InStory>().GoodsPrice <= PD.GetComponent<Bag>().Food))
                     {
                         // A special item slot sells by its SpecialItemSpace position.
                         if (OD.GetComponent<InStory>().SellSpecialItem == true)
@@ -1785,6 +1787,7 @@ public partial class OtherMenu : MonoBehaviour
                     if(GameObject.Find("ItemBag(Clone)") == null)
                     {
                         PD.GetComponent<BagDetail>().NowPage = 1;
+                        PD.GetComponent<BagDetail>().GetMaxPageByButton();
                         // Selling mode is set before the bag opens, so the bag can offer items for
                         // sale. Config reads this flag to choose selling over buying.
                         OD.GetComponent<InStory>().SellItem = true;
@@ -1796,6 +1799,8 @@ public partial class OtherMenu : MonoBehaviour
                     if (GameObject.Find("SpecialItemBag(Clone)") == null)
                     {
                         PD.GetComponent<BagDetail>().SINowPage = 1;
+                        PD.GetComponent<BagDetail>().SItemCount = 0;
+                        PD.GetComponent<BagDetail>().SIMaxPage = 0;
                         OD.GetComponent<InStory>().SellItem = true;
                         Instantiate(UD.GetComponent<UIPrefab>().SpecialItemBag, GameObject.Find("1").transform);
                     }

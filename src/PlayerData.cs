@@ -519,6 +519,7 @@ public class PlayerData : MonoBehaviour
                 Dodge = DodgeB;
                 Dodge2 = Dodge2B;
                 Dodge3 = Dodge3B;
+                CriticalDMG0B = BaseCriticalDMG;
                 CriticalC=CriticalB;
                 CriticalDMGC = CriticalDMGB;
                 Critical2C = Critical2B;
@@ -593,9 +594,12 @@ public class PlayerData : MonoBehaviour
         ArmorStatus3 = (int)OD.GetComponent<GetWeaponAndArmor>().GetArmorPoint(OD.GetComponent<Battle>().GetArmorV(OD.GetComponent<SetGameMenu>().NowFoot).x, OD.GetComponent<Battle>().GetArmorV(OD.GetComponent<SetGameMenu>().NowFoot).y, OD.GetComponent<Battle>().GetArmorV(OD.GetComponent<SetGameMenu>().NowFoot).z);
 
         // Status codes 1 to 36 come in groups of four, from weaker to stronger. The fourth code of
-        // each group also sets a legend flag of 1, 2 or 3. A case writes only the fields it names,
-        // so fields it leaves out keep whatever value they held before. Only codes outside 1 to 36
-        // clear all four fields.
+        // each group also sets a legend flag of 1, 2 or 3. Each piece's four fields are cleared
+        // first, so a case gives only the bonuses it names and codes outside 1 to 36 give none.
+        ArmorAtk = 0;
+        ArmorCri = 0;
+        ArmorCdmg = 0;
+        ArmorLegends1 = 0;
         if (ArmorStatus1 == 1)
         {
             ArmorCri = 10;
@@ -650,7 +654,7 @@ public class PlayerData : MonoBehaviour
         else if (ArmorStatus1 == 12)
         {
             ArmorCri = 10;
-            ArmorCdmg = 5;
+            ArmorCdmg = 8;
             ArmorLegends1 = 1;
         }
         else if (ArmorStatus1 == 13)
@@ -774,6 +778,10 @@ public class PlayerData : MonoBehaviour
             ArmorCdmg = 0;
             ArmorLegends1 = 0;
         }
+        ArmorAtk2 = 0;
+        ArmorCri2 = 0;
+        ArmorCdmg2 = 0;
+        ArmorLegends2 = 0;
         if (ArmorStatus2 == 1)
         {
             ArmorCri2 = 10;
@@ -828,7 +836,7 @@ public class PlayerData : MonoBehaviour
         else if (ArmorStatus2 == 12)
         {
             ArmorCri2 = 10;
-            ArmorCdmg2 = 5;
+            ArmorCdmg2 = 8;
             ArmorLegends2 = 1;
         }
         else if (ArmorStatus2 == 13)
@@ -952,6 +960,10 @@ public class PlayerData : MonoBehaviour
             ArmorCdmg2 = 0;
             ArmorLegends2 = 0;
         }
+        ArmorAtk3 = 0;
+        ArmorCri3 = 0;
+        ArmorCdmg3 = 0;
+        ArmorLegends3 = 0;
         if (ArmorStatus3 == 1)
         {
             ArmorCri3 = 10;
@@ -1006,7 +1018,7 @@ public class PlayerData : MonoBehaviour
         else if (ArmorStatus3 == 12)
         {
             ArmorCri3 = 10;
-            ArmorCdmg3 = 5;
+            ArmorCdmg3 = 8;
             ArmorLegends3 = 1;
         }
         else if (ArmorStatus3 == 13)

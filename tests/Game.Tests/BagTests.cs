@@ -68,4 +68,37 @@ public class BagTests : GameTest
         Click("ExitWB", "Weapon");
         Assert.Equal(1, Player.gameObject.GetComponent<BagDetail>().WeaponNowPage);
     }
+
+    [Fact]
+    public void AHatSwappedForAnotherKeepsNoneOfTheOldHatsBonus()
+    {
+        // Code 25 (attack +10%) for code 1 (critical +10%).
+        Bag.AS1 = new Vector3(2, 1, 3);
+        Bag.AS2 = new Vector3(2, 1, 1);
+        Click("Bag", "Armor", "AS1", "EAUA");
+        Assert.Equal(10, Player.TotalArmorAtk);
+
+        Click("AS2", "EAUA");
+
+        Assert.Equal(2, Other<SetGameMenu>().NowHat);
+        Assert.Equal(0, Player.TotalArmorAtk);
+        Assert.Equal(10, Player.TotalArmorCri);
+    }
+
+    [Fact]
+    public void SpecialItemsPastFiveShowOnPageTwo()
+    {
+        Bag.Gold = 1;
+        Click("Bag", "SpecialItem", "ExitSIB");
+        Bag.Sliver = 1;
+        Bag.Diamond = 1;
+        Bag.Iron = 1;
+        Bag.Seed = 1;
+        Bag.Salt = 1;
+
+        Click("SpecialItem", "SIBPU");
+
+        Assert.Equal(2, Player.gameObject.GetComponent<BagDetail>().SINowPage);
+        Assert.NotEqual("SII1: ", Host.Show("SII1"));
+    }
 }

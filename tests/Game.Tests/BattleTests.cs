@@ -100,4 +100,31 @@ public class BattleTests : GameTest
         Click("Fury");
         Assert.Contains("当前等级:五回合内基础攻击力提升35%", Host.Show("SkillText"));
     }
+
+    [Fact]
+    public void DualPistolsSpendTheOtherHandsRoundsWhenTheHandInUseIsEmpty()
+    {
+        Click("Skill", "Warrior", "USY");
+        Player.WaS3 = 1;
+        Bag.WS2 = new Vector3(1, 1, 1);
+        Click("Bag", "Weapon", "WS2", "EquipAndUnequip", "Main2");
+        MeetEnemy(1);
+        Other<Battle>().NowWeapon = 2;
+        Other<Battle>().Ammo2 = 0;
+        int rounds = Bag.LightAmmo + Other<Battle>().Ammo1;
+
+        Click("Attack");
+
+        Assert.True(Bag.LightAmmo + Other<Battle>().Ammo1 < rounds);
+    }
+
+    [Fact]
+    public void PastStory700TheRicherQualityRollNeverFallsToOne()
+    {
+        Player.Story = 701;
+        for (int i = 0; i < 50; i++)
+        {
+            Assert.NotEqual(1, Other<GetWeaponAndArmor>().GetQuality2());
+        }
+    }
 }

@@ -1,3 +1,4 @@
+using UnityEngine;
 using Xunit;
 
 public class MenuTests : GameTest
@@ -21,6 +22,22 @@ public class MenuTests : GameTest
         Assert.Equal("DOD: 闪避率:25%", Host.Show("DOD"));
         Click("NoWeapon");
         Assert.Equal("DOD: 闪避率:10%", Host.Show("DOD"));
+    }
+
+    [Fact]
+    public void AResetAssassinLosesTheSetsBareHandCriticalDamage()
+    {
+        Bag.AS1 = new Vector3(2, 1, 1);
+        Bag.AS2 = new Vector3(6, 1, 1);
+        Bag.AS3 = new Vector3(10, 1, 1);
+        Click("Bag", "Armor", "AS1", "EAUA", "AS2", "EAUA", "AS3", "EAUA", "ExitAB", "ExitSB");
+        Click("Skill", "Assassin", "USY", "BestGearAs", "SLUP", "ExitSD");
+        Click("Status", "NoWeapon");
+        Assert.Equal("CRIDMG: 暴击伤害:230%", Host.Show("CRIDMG"));
+
+        Click("ResetAssassin");
+
+        Assert.Equal("CRIDMG: 暴击伤害:200%", Host.Show("CRIDMG"));
     }
 }
 

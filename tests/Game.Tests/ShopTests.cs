@@ -118,4 +118,40 @@ public class ShopTests : GameTest
         Assert.Equal(50, Bag.Food);
         Assert.Equal(gear, Other<Smithy>().SW1);
     }
+
+    [Fact]
+    public void ConfigTradesNoCountPastStockFoodOrHoldings()
+    {
+        Click("Talk", "T1", "Type1", "Goods1");
+        float stock = Other<GoodsList>().SI1.z;
+        Bag.Food = 100;
+        foreach (string count in new[] { (stock + 1).ToString(), "-1" })
+        {
+            Host.Type("Count", count);
+            Click("Config", "Goods1");
+        }
+        Bag.Food = 10;
+        Host.Type("Count", "6");
+        Click("Config", "ExitShop", "Sell", "SellItem", "II1");
+        Host.Type("Count", "3");
+        Click("Config");
+
+        Assert.Equal(stock, Other<GoodsList>().SI1.z);
+        Assert.Equal(2, Bag.Bandage);
+        Assert.Equal(10, Bag.Food);
+    }
+
+    [Fact]
+    public void TheSellBagPagesToASixthItem()
+    {
+        Click("Talk", "T1");
+        Bag.PainKiller = 1;
+        Bag.WasteAcid = 1;
+        Bag.Coffee = 1;
+        Bag.Smoke = 1;
+
+        Click("Sell", "SellItem", "IBPU");
+
+        Assert.Equal(2, Player.gameObject.GetComponent<BagDetail>().NowPage);
+    }
 }
