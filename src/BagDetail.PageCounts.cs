@@ -9,7 +9,7 @@ public partial class BagDetail : MonoBehaviour
         {
             // A zero count means "not yet counted", so the counting call returns before any page
             // is set and MaxPage is only worked out on a later call.
-            for (int i = 1, loopTo = PD.GetComponent<Bag>().ItemSpace.Length; i <= loopTo; i++)
+            for (int i = 1; i <= PD.GetComponent<Bag>().ItemSpace.Length; i++)
             {
                 if (PD.GetComponent<Bag>().ItemSpace[i - 1] > 0)
                 {
@@ -48,7 +48,7 @@ public partial class BagDetail : MonoBehaviour
         {
             // The same two-call pattern as the regular bag, with five entries per page: 7 special
             // items gives 2 pages.
-            for (int i = 1, loopTo = PD.GetComponent<Bag>().SpecialItemSpace.Length; i <= loopTo; i++)
+            for (int i = 1; i <= PD.GetComponent<Bag>().SpecialItemSpace.Length; i++)
             {
                 if (PD.GetComponent<Bag>().SpecialItemSpace[i - 1] > 0)
                 {
@@ -82,7 +82,7 @@ public partial class BagDetail : MonoBehaviour
     {
         if (PD.GetComponent<BagDetail>().ItemStorgeCount == 0)
         {
-            for (int i = 1, loopTo = PD.GetComponent<Bag>().ItemStorgeSpace.Length; i <= loopTo; i++)
+            for (int i = 1; i <= PD.GetComponent<Bag>().ItemStorgeSpace.Length; i++)
             {
                 if (PD.GetComponent<Bag>().ItemStorgeSpace[i - 1] > 0)
                 {
@@ -114,7 +114,7 @@ public partial class BagDetail : MonoBehaviour
         // The recount starts from zero and MaxPage is always reassigned, unlike GetMaxPage, so the
         // pages follow the current slots; 21 or more items leaves the old MaxPage in place.
         PD.GetComponent<BagDetail>().ItemCount = 0;
-        for (int i = 1, loopTo = PD.GetComponent<Bag>().ItemSpace.Length; i <= loopTo; i++)
+        for (int i = 1; i <= PD.GetComponent<Bag>().ItemSpace.Length; i++)
         {
             if (PD.GetComponent<Bag>().ItemSpace[i - 1] > 0)
             {

@@ -93,13 +93,12 @@ public partial class BagDetail : MonoBehaviour
     /// </summary>
     private void GetItem()
     {
-        int l = PD.GetComponent<Bag>().ItemStorgeSpace.Length;
         int i = 1;
         int j = 0;
         // If StorgeSpace is zero, negative or larger than the number of occupied slots, no match
         // is found and StorgeCode keeps its earlier value. The transfer below then uses that stale
         // code.
-        while (i <= l)
+        while (i <= PD.GetComponent<Bag>().ItemStorgeSpace.Length)
         {
             // Slots holding zero or less are skipped and do not count toward the rank.
             if (PD.GetComponent<Bag>().ItemStorgeSpace[i - 1] > 0)
@@ -149,10 +148,9 @@ public partial class BagDetail : MonoBehaviour
     /// </summary>
     private void GetSellItem(int N)
     {
-        int l = PD.GetComponent<Bag>().ItemSpace.Length;
         int i = 1;
         int j = 0;
-        while (i <= l)
+        while (i <= PD.GetComponent<Bag>().ItemSpace.Length)
         {
             // Only positive entries are counted, so empty slots do not shift the ranking.
             if (PD.GetComponent<Bag>().ItemSpace[i - 1] > 0)
@@ -242,10 +240,9 @@ public partial class BagDetail : MonoBehaviour
     /// </summary>
     private void GetSellSItem(int N)
     {
-        int l = PD.GetComponent<Bag>().SpecialItemSpace.Length;
         int i = 1;
         int j = 0;
-        while (i <= l)
+        while (i <= PD.GetComponent<Bag>().SpecialItemSpace.Length)
         {
             if (PD.GetComponent<Bag>().SpecialItemSpace[i - 1] > 0)
             {
@@ -333,10 +330,9 @@ public partial class BagDetail : MonoBehaviour
     /// </summary>
     private void GetSellItemCount(int N)
     {
-        int l = PD.GetComponent<Bag>().ItemSpace.Length;
         int i = 1;
         int j = 0;
-        while (i <= l)
+        while (i <= PD.GetComponent<Bag>().ItemSpace.Length)
         {
             if (PD.GetComponent<Bag>().ItemSpace[i - 1] > 0)
             {
@@ -495,10 +491,9 @@ public partial class BagDetail : MonoBehaviour
     /// </summary>
     private void GetSellSItemCount(int N)
     {
-        int l = PD.GetComponent<Bag>().SpecialItemSpace.Length;
         int i = 1;
         int j = 0;
-        while (i <= l)
+        while (i <= PD.GetComponent<Bag>().SpecialItemSpace.Length)
         {
             if (PD.GetComponent<Bag>().SpecialItemSpace[i - 1] > 0)
             {
@@ -585,10 +580,9 @@ public partial class BagDetail : MonoBehaviour
     /// </summary>
     private void GetSellItemPrice(int N)
     {
-        int l = PD.GetComponent<Bag>().ItemSpace.Length;
         int i = 1;
         int j = 0;
-        while (i <= l)
+        while (i <= PD.GetComponent<Bag>().ItemSpace.Length)
         {
             if (PD.GetComponent<Bag>().ItemSpace[i - 1] > 0)
             {
@@ -675,10 +669,9 @@ public partial class BagDetail : MonoBehaviour
     /// </summary>
     private void GetSellSItemPrice(int N)
     {
-        int l = PD.GetComponent<Bag>().SpecialItemSpace.Length;
         int i = 1;
         int j = 0;
-        while (i <= l)
+        while (i <= PD.GetComponent<Bag>().SpecialItemSpace.Length)
         {
             if (PD.GetComponent<Bag>().SpecialItemSpace[i - 1] > 0)
             {
@@ -839,10 +832,9 @@ public partial class BagDetail : MonoBehaviour
     /// </summary>
     private void GetSellItemPosition(int N)
     {
-        int l = PD.GetComponent<Bag>().ItemSpace.Length;
         int i = 1;
         int j = 0;
-        while (i <= l)
+        while (i <= PD.GetComponent<Bag>().ItemSpace.Length)
         {
             if (PD.GetComponent<Bag>().ItemSpace[i - 1] > 0)
             {
@@ -928,10 +920,9 @@ public partial class BagDetail : MonoBehaviour
     /// </summary>
     private void GetSellSItemPosition(int N)
     {
-        int l = PD.GetComponent<Bag>().SpecialItemSpace.Length;
         int i = 1;
         int j = 0;
-        while (i <= l)
+        while (i <= PD.GetComponent<Bag>().SpecialItemSpace.Length)
         {
             if (PD.GetComponent<Bag>().SpecialItemSpace[i - 1] > 0)
             {
