@@ -19,7 +19,7 @@ public class InStory : MonoBehaviour
     public float GoodsPosition, GoodsPrice;
     public Vector3 SelectGoods;
     public bool SellItem, SellSpecialItem, SellArmor, SellWeapon;
-    bool NewGameHP;
+    bool FillNewGameHP;
 
     void Start()
     {
@@ -35,11 +35,11 @@ public class InStory : MonoBehaviour
         {
             NewGame();
         }
-        else if (NewGameHP)
+        else if (FillNewGameHP)
         {
             // MaxHP follows the new level from PlayerData's next frame, so HP is filled then.
             PD.GetComponent<PlayerData>().HP = PD.GetComponent<PlayerData>().MaxHP;
-            NewGameHP = false;
+            FillNewGameHP = false;
         }
         GetNPC();
         DestinationMaxPage = 2;
@@ -50,7 +50,7 @@ public class InStory : MonoBehaviour
         PD.GetComponent<PlayerData>().Level = 1;
         PD.GetComponent<PlayerData>().Area = 2;
         PD.GetComponent<PlayerData>().Story = 0;
-        NewGameHP = true;
+        FillNewGameHP = true;
         PD.GetComponent<Bag>().Food = 10;
         PD.GetComponent<Bag>().WS1 = new Vector3(1, 1, 1);
         OD.GetComponent<SetGameMenu>().NowEquip1 = 1;
