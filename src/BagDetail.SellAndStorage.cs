@@ -12,7 +12,7 @@ public partial class BagDetail : MonoBehaviour
     private void FindGSSpace()
     {
         // The flags are read through PD's BagDetail, not this instance's, so the answer depends on
-        // the panel attached to PD.
+        // the BagDetail on PD.
         if (PD.GetComponent<BagDetail>().StorgeType == 1)
         {
             if (PD.GetComponent<BagDetail>().SOG == 1)
@@ -1023,7 +1023,7 @@ public partial class BagDetail : MonoBehaviour
     }
 
     /// <summary>
-    /// Copies the screen height and width cached by UIdata on UD into this panel's H and W.
+    /// Copies the screen height and width cached by UIdata on UD into this object's H and W.
     /// </summary>
     private void GetScreenSize()
     {

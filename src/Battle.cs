@@ -641,8 +641,8 @@ public class Battle : MonoBehaviour
                         }
                     }
                     // Clearing here means the sect 2 critical bonus is spent on the first critical
-                    // that lands while the skill is active. Line 611 clears it again for the same
-                    // shot.
+                    // that lands while the skill is active. The per-shot clear
+                    // below clears it again for the same shot.
                     OD.GetComponent<Battle> ().Skill2Time = 0;
                 }
                 else
@@ -663,7 +663,7 @@ public class Battle : MonoBehaviour
             {
                 // In sect 2 this clears Skill2Time after every shot, critical or not. So the sect
                 // 2 skill bonus on a critical can only apply to the first shot of a volley, and
-                // AATK and ADEF drop back to the base formula from the next frame.
+                // ADEF drops back to the base formula from the next frame.
                 OD.GetComponent<Battle> ().Skill2Time = 0;
             }
             if (BurstAmmoTime > 0)
@@ -1578,7 +1578,7 @@ public class Battle : MonoBehaviour
             if (OD.GetComponent<Battle> ().isBattle && PD.GetComponent<PlayerData> ().AsS5 > 0 && OD.GetComponent<Battle> ().Skill2Time > 0 && OD.GetComponent<SetGameMenu>().NowSect == 2)
             {
                 // During the sect 2 skill with AsS5, the painkiller heals 10% of MaxHP and may
-                // push HP up to twice MaxHP. Otherwise it stops at MaxHP. The else branch at 1467
+                // push HP up to twice MaxHP. Otherwise it stops at MaxHP. The else branch below
                 // leaves HP already above MaxHP untouched.
                 if (PD.GetComponent<PlayerData> ().HP + PD.GetComponent<PlayerData> ().MaxHP * 0.1f < PD.GetComponent<PlayerData> ().MaxHP * 2f)
                 {

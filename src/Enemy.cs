@@ -219,7 +219,7 @@ public class Enemy : MonoBehaviour
             WasteAcidTime--;
         }
 
-        // Debuff means different things depending on NowSect. In section 1 it counts exposed weak
+        // Debuff means different things depending on NowSect. In sect 1 it counts exposed weak
         // points, which go down with no damage. Everywhere else it counts bleed turns, and each
         // one deals BleedDMG.
         if (Debuff>0)
@@ -496,7 +496,7 @@ public class Enemy : MonoBehaviour
     }
 
     /// <summary>
-    /// Single attack. Damage is EATK minus the player's armor ADEF, with a minimum of 1. In section
+    /// Single attack. Damage is EATK minus the player's armor ADEF, with a minimum of 1. In sect
     /// 2 under Skill2 the player cannot be found and takes no damage.
     /// </summary>
     void Action1ATK()
@@ -538,7 +538,7 @@ public class Enemy : MonoBehaviour
         }
         else
         {
-            // In section 3 under Skill2 each hit on the player also makes the enemy bleed for 3
+            // In sect 3 under Skill2 each hit on the player also makes the enemy bleed for 3
             // turns and triggers break damage.
             if (OD.GetComponent<SetGameMenu>().NowSect == 3 && OD.GetComponent<Battle>().Skill2Time > 0)
             {
@@ -789,7 +789,7 @@ public class Enemy : MonoBehaviour
             }
         }
 
-        // In section 3 under Skill2, SpecialSkillW can prevent death. Everywhere else a lethal
+        // In sect 3 under Skill2, SpecialSkillW can prevent death. Everywhere else a lethal
         // total sets HP to 0.
         if (OD.GetComponent<SetGameMenu>().NowSect == 3 && OD.GetComponent<Battle>().Skill2Time > 0)//州立野外的伤害减免
         {
@@ -1648,7 +1648,7 @@ public class Enemy : MonoBehaviour
     }
 
     /// <summary>
-    /// In section 3 with WaS4, the player heals (0.6 + 0.1*WaS4)% of this turn's break damage,
+    /// In sect 3 with WaS4, the player heals (0.6 + 0.1*WaS4)% of this turn's break damage,
     /// rounded up and capped at MaxHP. For example, 500 break damage with WaS4 4 heals 5.
     /// </summary>
     void ATKRecover()

@@ -77,7 +77,7 @@ public class GetWeaponAndArmor : MonoBehaviour
 		}
 		else if(PD.GetComponent<PlayerData>().Story<=700)
 		{
-			// With Story 201 to 700: 10% quality 3, 30% quality 2 (0.1 to 0.4), and the rest
+			// With Story 401 to 700: 10% quality 3, 30% quality 2 (0.1 to 0.4), and the rest
 			// quality 1.
 			if(Point<0.1f)
 			{

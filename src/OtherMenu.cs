@@ -234,10 +234,10 @@ public partial class OtherMenu : MonoBehaviour
                 }
                 if (gameObject.name.Equals("EAUA"))
                 {
-                    // Equip/unequip for armor. If the open armor id is not in any of the three
-                    // slots, it is equipped into the slot chosen by NowArmor.x: 1–4 hat, 5–8 body,
-                    // 9–12 foot. Otherwise it is removed from the first slot it matches, checked
-                    // in the order hat, body, foot.
+                    // Equip/unequip for armor. If the open armor's bag slot is not in any of the
+                    // three slots, it is equipped into the slot chosen by NowArmor.x: 1–4 hat,
+                    // 5–8 body, 9–12 foot. Otherwise it is removed from the first slot it
+                    // matches, checked in the order hat, body, foot.
                     if (OD.GetComponent<SetGameMenu>().NowOpen2 != OD.GetComponent<SetGameMenu>().NowHat && OD.GetComponent<SetGameMenu>().NowOpen2 != OD.GetComponent<SetGameMenu>().NowBody && OD.GetComponent<SetGameMenu>().NowOpen2 != OD.GetComponent<SetGameMenu>().NowFoot)
                     {
                         // The slot is replaced outright, so any armor previously in it is simply
@@ -246,7 +246,7 @@ public partial class OtherMenu : MonoBehaviour
                         if (OD.GetComponent<SetGameMenu>().NowArmor.x == 1 || OD.GetComponent<SetGameMenu>().NowArmor.x == 2 || OD.GetComponent<SetGameMenu>().NowArmor.x == 3 || OD.GetComponent<SetGameMenu>().NowArmor.x == 4)
                         {
                             // NowOpen2 must be copied into the slot before it is reset to 0.
-                            // Swapping these two lines would equip id 0.
+                            // Swapping these two lines would equip slot 0.
                             OD.GetComponent<SetGameMenu>().NowHat = OD.GetComponent<SetGameMenu>().NowOpen2;
                             OD.GetComponent<SetGameMenu>().NowOpen2 = 0;
                             if (GameObject.Find("EquipArmor(Clone)") != null)

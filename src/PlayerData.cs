@@ -3,7 +3,7 @@ using UnityEngine.UI;
 
 /// <summary>
 /// Per-frame stat calculator. GetStatus builds the base values and each weapon slot's "B" values.
-/// SectCount turns those into the school-adjusted "C" values, then adds the armour bonuses to give
+/// SectCount turns those into the sect-adjusted "C" values, then adds the armour bonuses to give
 /// the final ATK, Critical, CriticalDMG and Dodge figures. Slot 0 (Critical0, ATK0, Dodge0,
 /// CriticalDMG0) describes the player with no weapon factor applied.
 /// </summary>
@@ -53,7 +53,7 @@ public class PlayerData : MonoBehaviour
         MaxHP = 60 + Level * 40;
         if (OD.GetComponent<SetGameMenu>().NowSect == 2 && AsS4 > 0)
         {
-            // School 2 with AsS4 learned adds AsS4 - 1 extra skill points, so the first rank adds
+            // Sect 2 with AsS4 learned adds AsS4 - 1 extra skill points, so the first rank adds
             // nothing. At level 10 with AsS4 = 3: 4 + ceil(1.3) + 2 = 8.
             MaxSP = 4 + Mathf.Ceil(Level * 0.13f) + AsS4 - 1;
         }
@@ -76,7 +76,7 @@ public class PlayerData : MonoBehaviour
         //萌新
         if (PD.GetComponent<PlayerData>().Level <= 25)
         {
-            // Each school's skill budget equals the level up to level 25, and stays at 25 after
+            // Each sect's skill budget equals the level up to level 25, and stays at 25 after
             // that. The Left values are the budget minus the points spent on skills 1 to 5.
             MeMax = Level;
             AsMax = Level;
@@ -305,7 +305,7 @@ public class PlayerData : MonoBehaviour
     /// <summary>
     /// Every branch for NowSect 0 to 3 writes all the C values, so the final sums below always see
     /// values from this frame. Any other NowSect value leaves the C values as they were on the last
-    /// frame that had a valid school.
+    /// frame that had a valid sect.
     /// </summary>
     void SectCount()
     {

@@ -36,10 +36,11 @@ public class Smithy : MonoBehaviour
 
     public float NowPage;
     /// <summary>
-    /// A value of 1 selects the coin price table. Any other value selects the DKP table.
+    /// 1 shows the weapon row (SW) and selects the weapon price table; 2 shows the armour row
+    /// (SA), and any value but 1 selects the armour price table.
     /// GetGearPrice reads this field from the Smithy on OtherData.
     /// </summary>
-    public float GearType;//1为货币，其余为DKP
+    public float GearType;//1为武器，2为护甲
     public float NowBagSpace;
 
     GameObject PD;
@@ -66,10 +67,10 @@ public class Smithy : MonoBehaviour
     /// </summary>
     public float GetGearPrice(Vector3 I)
     {
-        // Coin prices depend on both type and quality. For example, type 2 at quality 4 costs 36,
+        // Weapon prices depend on both type and quality. For example, type 2 at quality 4 costs 36,
         // and type 10 at quality 4 costs 20. Within each type the price roughly doubles from
         // quality 3 to quality 4.
-        if (OD.GetComponent<Smithy>().GearType == 1)        //货币
+        if (OD.GetComponent<Smithy>().GearType == 1)        //武器
         {
             if (I.x == 1)
             {
@@ -300,7 +301,7 @@ public class Smithy : MonoBehaviour
                 }
             }
         }
-        else    //DKP
+        else    //护甲
         {
             if (I.x == 1)
             {
